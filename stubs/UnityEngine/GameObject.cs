@@ -38,19 +38,14 @@ namespace UnityEngine
 	public class Transform : Component
 	{
 		List<Transform> children = new List<Transform>();
-		Transform parentTransform;
+		Transform parent;
 
 		public Vector3 localPosition { get; set; }
 		public Vector3 localScale { get; set; } = Vector3.one;
 
-		public Transform parent {
-			get { return parentTransform; }
-			set { SetParent(value); }
-		}
-
 		public void SetParent(Transform p) {
-			parentTransform?.children.Remove(this);
-			parentTransform = p;
+			parent?.children.Remove(this);
+			parent = p;
 			p?.children.Add(this);
 		}
 
