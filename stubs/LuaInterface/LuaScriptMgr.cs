@@ -85,8 +85,9 @@ namespace LuaInterface
 		static int Index(IntPtr L) {
 			Lua lua = Lua.FromIntPtr(L);
 			string key = lua.ToString(2, false);
+			ClassInfo info;
 
-			for (string name = lua.ToString(Lua.UpValueIndex(1), false); classes.ContainsKey(name); name = classes[name].baseName) {
+			for (string name = lua.ToString(Lua.UpValueIndex(1), false); classes.TryGetValue(name, out info); name = info.baseName) {
 				lua.GetMetaTable(name);
 				lua.PushCopy(2);
 
@@ -97,7 +98,7 @@ namespace LuaInterface
 				lua.Pop(2);
 				LuaField field;
 
-				if (key != null && classes[name].fields.TryGetValue(key, out field)) {
+				if (key != null && info.fields.TryGetValue(key, out field)) {
 					return field.getter(L);
 				}
 			}
@@ -110,11 +111,12 @@ namespace LuaInterface
 		static int NewIndex(IntPtr L) {
 			Lua lua = Lua.FromIntPtr(L);
 			string key = lua.ToString(2, false);
+			ClassInfo info;
 
-			for (string name = lua.ToString(Lua.UpValueIndex(1), false); classes.ContainsKey(name); name = classes[name].baseName) {
+			for (string name = lua.ToString(Lua.UpValueIndex(1), false); classes.TryGetValue(name, out info); name = info.baseName) {
 				LuaField field;
 
-				if (key != null && classes[name].fields.TryGetValue(key, out field)) {
+				if (key != null && info.fields.TryGetValue(key, out field)) {
 					if (field.setter == null) {
 						LuaDLL.luaL_error(L, "field " + key + " is read-only");
 					}
