@@ -55,16 +55,16 @@ public class AudioManagerWrap
 	static int get_audioSwitch_UI(System.IntPtr L)
 	{
 		object o = LuaScriptMgr.GetLuaObject(L, 1);
-		AudioManager arg0 = (AudioManager)o;
+		AudioManager obj = (AudioManager)o;
 
 		// luaL_error raises a Lua error and does not return, so the Push below only runs with a
 		// live manager. A table at index 1 means the member name is unknown; any other value is
 		// reported as a nil index.
-		if (arg0 == null)
+		if (obj == null)
 		{
-			LuaTypes types = LuaDLL.lua_type(L, 1);
+			LuaTypes t = LuaDLL.lua_type(L, 1);
 
-			if (types == LuaTypes.LUA_TTABLE)
+			if (t == LuaTypes.LUA_TTABLE)
 			{
 				LuaDLL.luaL_error(L, "unknown member name audioSwitch_UI");
 			}
@@ -74,7 +74,7 @@ public class AudioManagerWrap
 			}
 		}
 
-		LuaScriptMgr.Push(L, arg0.audioSwitch_UI);
+		LuaScriptMgr.Push(L, obj.audioSwitch_UI);
 		return 1;
 
 	}
@@ -83,13 +83,13 @@ public class AudioManagerWrap
 	static int get_audioSwitch_BGM(System.IntPtr L)
 	{
 		object o = LuaScriptMgr.GetLuaObject(L, 1);
-		AudioManager arg0 = (AudioManager)o;
+		AudioManager obj = (AudioManager)o;
 
-		if (arg0 == null)
+		if (obj == null)
 		{
-			LuaTypes types = LuaDLL.lua_type(L, 1);
+			LuaTypes t = LuaDLL.lua_type(L, 1);
 
-			if (types == LuaTypes.LUA_TTABLE)
+			if (t == LuaTypes.LUA_TTABLE)
 			{
 				LuaDLL.luaL_error(L, "unknown member name audioSwitch_BGM");
 			}
@@ -99,7 +99,7 @@ public class AudioManagerWrap
 			}
 		}
 
-		LuaScriptMgr.Push(L, arg0.audioSwitch_BGM);
+		LuaScriptMgr.Push(L, obj.audioSwitch_BGM);
 		return 1;
 
 	}
@@ -108,13 +108,13 @@ public class AudioManagerWrap
 	static int get_audioSwitch_Effect(System.IntPtr L)
 	{
 		object o = LuaScriptMgr.GetLuaObject(L, 1);
-		AudioManager arg0 = (AudioManager)o;
+		AudioManager obj = (AudioManager)o;
 
-		if (arg0 == null)
+		if (obj == null)
 		{
-			LuaTypes types = LuaDLL.lua_type(L, 1);
+			LuaTypes t = LuaDLL.lua_type(L, 1);
 
-			if (types == LuaTypes.LUA_TTABLE)
+			if (t == LuaTypes.LUA_TTABLE)
 			{
 				LuaDLL.luaL_error(L, "unknown member name audioSwitch_Effect");
 			}
@@ -124,7 +124,7 @@ public class AudioManagerWrap
 			}
 		}
 
-		LuaScriptMgr.Push(L, arg0.audioSwitch_Effect);
+		LuaScriptMgr.Push(L, obj.audioSwitch_Effect);
 		return 1;
 
 	}
@@ -133,13 +133,13 @@ public class AudioManagerWrap
 	static int set_audioSwitch_UI(System.IntPtr L)
 	{
 		object o = LuaScriptMgr.GetLuaObject(L, 1);
-		AudioManager arg0 = (AudioManager)o;
+		AudioManager obj = (AudioManager)o;
 
-		if (arg0 == null)
+		if (obj == null)
 		{
-			LuaTypes types = LuaDLL.lua_type(L, 1);
+			LuaTypes t = LuaDLL.lua_type(L, 1);
 
-			if (types == LuaTypes.LUA_TTABLE)
+			if (t == LuaTypes.LUA_TTABLE)
 			{
 				LuaDLL.luaL_error(L, "unknown member name audioSwitch_UI");
 			}
@@ -150,7 +150,7 @@ public class AudioManagerWrap
 		}
 
 		// Lua's __newindex passes object, key and value, so the new value sits at index 3.
-		arg0.audioSwitch_UI = LuaScriptMgr.GetBoolean(L, 3);
+		obj.audioSwitch_UI = LuaScriptMgr.GetBoolean(L, 3);
 		return 0;
 
 	}
@@ -159,13 +159,13 @@ public class AudioManagerWrap
 	static int set_audioSwitch_BGM(System.IntPtr L)
 	{
 		object o = LuaScriptMgr.GetLuaObject(L, 1);
-		AudioManager arg0 = (AudioManager)o;
+		AudioManager obj = (AudioManager)o;
 
-		if (arg0 == null)
+		if (obj == null)
 		{
-			LuaTypes types = LuaDLL.lua_type(L, 1);
+			LuaTypes t = LuaDLL.lua_type(L, 1);
 
-			if (types == LuaTypes.LUA_TTABLE)
+			if (t == LuaTypes.LUA_TTABLE)
 			{
 				LuaDLL.luaL_error(L, "unknown member name audioSwitch_BGM");
 			}
@@ -175,7 +175,7 @@ public class AudioManagerWrap
 			}
 		}
 
-		arg0.audioSwitch_BGM = LuaScriptMgr.GetBoolean(L, 3);
+		obj.audioSwitch_BGM = LuaScriptMgr.GetBoolean(L, 3);
 		return 0;
 
 	}
@@ -184,13 +184,13 @@ public class AudioManagerWrap
 	static int set_audioSwitch_Effect(System.IntPtr L)
 	{
 		object o = LuaScriptMgr.GetLuaObject(L, 1);
-		AudioManager arg0 = (AudioManager)o;
+		AudioManager obj = (AudioManager)o;
 
-		if (arg0 == null)
+		if (obj == null)
 		{
-			LuaTypes types = LuaDLL.lua_type(L, 1);
+			LuaTypes t = LuaDLL.lua_type(L, 1);
 
-			if (types == LuaTypes.LUA_TTABLE)
+			if (t == LuaTypes.LUA_TTABLE)
 			{
 				LuaDLL.luaL_error(L, "unknown member name audioSwitch_Effect");
 			}
@@ -200,7 +200,7 @@ public class AudioManagerWrap
 			}
 		}
 
-		arg0.audioSwitch_Effect = LuaScriptMgr.GetBoolean(L, 3);
+		obj.audioSwitch_Effect = LuaScriptMgr.GetBoolean(L, 3);
 		return 0;
 
 	}
